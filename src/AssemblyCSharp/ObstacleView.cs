@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace AssemblyCSharp {
+	/// <summary>
+	/// Empty class with only a default constructor.
+	/// </summary>
+	public class ObstacleView {
+		public ObstacleView () {}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using SyroLio.UI;
+
+namespace NinjaJump.UI.Menu
+{
+	/// <summary>
+	/// View that runs ScaleBackground once, from the UIView OnStart hook.
+	/// </summary>
+	public sealed class ScaleBackgroundIphone5 : UIView
+	{
+		[SerializeField]
+		private Transform _background;  
+		
+		protected override void OnStart ()
+		{
+			ScaleBackground();
+		}
+		
+		private void ScaleBackground()
+		{
+		}
+	}
+}
