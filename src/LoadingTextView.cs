@@ -15,6 +15,7 @@ public class LoadingTextView : MonoScheduledBehaviour
 
     protected override void Start ()
 	{
+        ScheduleUpdate(0.5f, true);
 	}
 	
     protected override void OnScheduledUpdate()

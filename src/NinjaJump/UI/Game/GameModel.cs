@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using SyroLio.Core;
-using NinjaJump.Core;
-using NinjaJump.Services.Parse;
 using NinjaJump.UI.Game.Platforms;
 using NinjaJump.UI.Game.Units.Edison;
-using NinjaJump.UI.Game.Units.Samurai;
 using UnityEngine;
 
 namespace NinjaJump.UI.Game

@@ -7,7 +7,6 @@ using NinjaJump.UI.Triggers;
 using SyroLio.UI;
 using UnityEngine;
 using NinjaJump.UI.Game.Pause;
-using NinjaJump.UI.GameOver;
 
 
 namespace NinjaJump.UI.Game {

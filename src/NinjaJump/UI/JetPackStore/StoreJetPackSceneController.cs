@@ -25,7 +25,7 @@ namespace NinjaJump.UI.JetPackStore
 		
 		private void OnMainMenu()
 		{
-			this.LoadScene<MenuSceneController>();
+			this.LoadScene<MenuStartScreenController>();
 		}
 		
 		private void OnStoreCoins()

@@ -13,6 +13,13 @@ namespace NinjaJump.UI.JetPackStore
 	{
 		private const string TOTAL_COINS = "Total Coins: ";
 		
+		private static readonly JetPackInfo[] JET_PACKS = new JetPackInfo[]
+		{
+			new JetPackInfo("JetPack0", "Bamboo Jet Pack", "A steady lift for a first climb.", 0, 1f, 1f),
+			new JetPackInfo("JetPack1", "Dragon Jet Pack", "Burns hotter and climbs faster.", 5000, 1f, 1.5f),
+			new JetPackInfo("JetPack2", "Iron Jet Pack", "Takes half the damage of a hit.", 10000, 0.5f, 1f)
+		};
+		
 		[SerializeField]
 		private tk2dTextMesh _title;
 		
@@ -53,6 +60,17 @@ namespace NinjaJump.UI.JetPackStore
 		/// </summary>
 		public void SetJetPackInfo(int jetPackNumber)
 		{
+			_jetPackInfo = JET_PACKS[jetPackNumber];
+			
+			_title.text = _jetPackInfo.Name;
+			_title.Commit();
+			_description.text = _jetPackInfo.Description;
+			_description.Commit();
+			_cost.text = _jetPackInfo.Cost.ToString();
+			_cost.Commit();
+			_totalCoins.text = TOTAL_COINS + GameModel.GetCoinsAmount();
+			_totalCoins.Commit();
+			_jetPackSprite.SetSprite(_jetPackInfo.SpriteName);
 		}
 	}
 }

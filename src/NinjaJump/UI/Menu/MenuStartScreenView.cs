@@ -1,4 +1,3 @@
-using _Scripts.Controls.Bonuses;
 using UnityEngine;
 using SyroLio.UI;
 using NinjaJump.UI.Game;

@@ -21,7 +21,7 @@ namespace NinjaJump.UI.Settings
 		
 		private void OnMainMenu ()
 		{
-			this.LoadScene<MenuSceneController>();
+			this.LoadScene<MenuStartScreenController>();
 		}
 		
 		/// <summary>

@@ -36,7 +36,7 @@ namespace NinjaJump.UI.Game.Pause {
 		}
 		
 		private void OnMainMenu () {
-			this.LoadScene<MenuSceneController>();
+			this.LoadScene<MenuStartScreenController>();
 		}
 		
 		private void OnReplay () {

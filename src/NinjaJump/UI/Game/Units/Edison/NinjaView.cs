@@ -129,7 +129,7 @@ namespace NinjaJump.UI.Game.Units.Edison
             }
             else
             {
-                string requestedCostume = GameModel.GetSelectedCostume();
+                string requestedCostume = GameModel.GetSelectedCostume().ToString();
                 textureNameCurrentSkin = textureName + requestedCostume;
             }
 

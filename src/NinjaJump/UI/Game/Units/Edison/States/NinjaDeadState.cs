@@ -1,6 +1,4 @@
-using SyroLio.UI.Animations;
 using NinjaJump.UI.Game.Obstacles;
-using NinjaJump.UI.Game.Obstacles.States;
 using NinjaJump.UI.Game.Units.States;
 using UnityEngine;
 using NinjaJump.UI.Game.Units.Edison.States;

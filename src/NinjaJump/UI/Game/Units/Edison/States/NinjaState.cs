@@ -1,5 +1,4 @@
 using NinjaJump.UI.Game.Obstacles;
-using NinjaJump.UI.Game.Obstacles.States;
 using NinjaJump.UI.Game.Units.States;
 using UnityEngine;
 

@@ -1,0 +1,8 @@
+using SyroLio.UI;
+
+namespace NinjaJump.UI.Game.Controls
+{
+    public sealed class BatteryView : UIView
+    {
+    }
+}

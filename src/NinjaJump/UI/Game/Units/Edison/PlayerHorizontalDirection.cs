@@ -1,0 +1,9 @@
+namespace NinjaJump.UI.Game.Units.Edison
+{
+    public enum PlayerHorizontalDirection
+    {
+        None,
+        Left,
+        Right
+    }
+}

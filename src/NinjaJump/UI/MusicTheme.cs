@@ -1,0 +1,9 @@
+namespace NinjaJump.UI
+{
+    /// <summary>
+    /// The music SoundManager can play; the game has none yet.
+    /// </summary>
+    public enum MusicTheme
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace NinjaJump.UI
+{
+    public static class SceneNames
+    {
+        public const string Game = "Game";
+    }
+}

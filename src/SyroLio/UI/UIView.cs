@@ -1,0 +1,9 @@
+namespace SyroLio.UI
+{
+    /// <summary>
+    /// What a controller shows.
+    /// </summary>
+    public abstract class UIView : MGComponent
+    {
+    }
+}
