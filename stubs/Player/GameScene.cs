@@ -9,7 +9,7 @@ namespace PlayerStandIn
 {
     internal static partial class Scenes
     {
-        public const float CAMERA_START_Y = 230f;
+        public const float CAMERA_START_Y = 320f;
 
         private static void Game()
         {
@@ -40,8 +40,8 @@ namespace PlayerStandIn
             GameView view = Make.Add<GameView>(viewObject);
             Make.Set(view, "_battery", Make.Add<BatteryView>(Make.Object("_battery", viewObject)));
             Make.Set(view, "_wrench", Make.Add<WrenchView>(Make.Object("_wrench", viewObject)));
-            Make.Set(view, "MinHeight", Make.Object("MinHeight", viewObject, 0f, -60f).transform);
-            Make.Set(view, "MaxHeight", Make.Object("MaxHeight", viewObject, 0f, 160f).transform);
+            Make.Set(view, "MinHeight", Make.Object("MinHeight", viewObject, 0f, -150f).transform);
+            Make.Set(view, "MaxHeight", Make.Object("MaxHeight", viewObject, 0f, 200f).transform);
             Make.Set(view, "Left", Make.Object("Left", viewObject, -60f, 0f).transform);
             Make.Set(view, "Right", Make.Object("Right", viewObject, 60f, 0f).transform);
             Make.Set(view, "PauseButton", Make.Shown("PauseButton", viewObject, 50f, 90f));

@@ -178,9 +178,9 @@ namespace PlayerStandIn
                 {
                     shows += " at " + Format(transform.position);
                 }
-                if (transform.localScale != Vector3.one)
+                if (transform.lossyScale != Vector3.one)
                 {
-                    shows += " scale " + Format(transform.localScale);
+                    shows += " scale " + Format(transform.lossyScale);
                 }
                 lines.Add(go.name + ": " + shows);
             }
@@ -229,7 +229,8 @@ namespace PlayerStandIn
             }
             if (renderer != null && renderer.enabled)
             {
-                return "shown";
+                Texture texture = renderer.material.mainTexture;
+                return texture == null ? "shown" : "shown with " + texture.name;
             }
             return null;
         }

@@ -1,6 +1,6 @@
 // Part of the Player, the stand-in for the Unity player: the prefabs that the game loads from
-// Resources by path, built out of the project's components as the prefab files would be. Sounds and
-// textures loaded by path are missing art and are not here.
+// Resources by path, built out of the project's components as the prefab files would be, and blank
+// placeholders for the ninja's skins. The sounds loaded by path are missing art and are not here.
 using System;
 using NinjaJump.UI;
 using NinjaJump.UI.Game.Finish;
@@ -21,6 +21,10 @@ namespace PlayerStandIn
         public static void Register()
         {
             Engine.RegisterPrefab("Prefabs/UI/Units/Ninja", Ninja);
+            foreach (string skin in new[] { "Ninja0", "NinjaShadow" })
+            {
+                Engine.RegisterAsset("NinjaSkins/Textures/" + skin, Make.Texture(skin));
+            }
             Engine.RegisterPrefab("Prefabs/UI/Platforms/BasePlatform", BasePlatform);
             foreach (PlatformTypes type in Enum.GetValues(typeof(PlatformTypes)))
             {

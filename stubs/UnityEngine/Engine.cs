@@ -17,6 +17,8 @@ namespace UnityEngine
 
         private static readonly Dictionary<string, GameObject> _prefabs = new Dictionary<string, GameObject>();
 
+        private static readonly Dictionary<string, Object> _assets = new Dictionary<string, Object>();
+
         private static readonly Dictionary<string, MethodInfo> _messages = new Dictionary<string, MethodInfo>();
 
         private static readonly List<Behaviour> _waitingToAwake = new List<Behaviour>();
@@ -56,6 +58,14 @@ namespace UnityEngine
         public static void RegisterPrefab(string path, Func<GameObject> builder)
         {
             _prefabBuilders[path] = builder;
+        }
+
+        /// <summary>
+        /// An asset other than a prefab, such as a placeholder texture, for Resources.Load.
+        /// </summary>
+        public static void RegisterAsset(string path, Object asset)
+        {
+            _assets[path] = asset;
         }
 
         /// <summary>
@@ -102,7 +112,7 @@ namespace UnityEngine
             _levelToLoad = sceneName;
         }
 
-        internal static GameObject LoadPrefab(string path)
+        internal static Object Load(string path)
         {
             GameObject prefab;
             if (_prefabs.TryGetValue(path, out prefab))
@@ -112,7 +122,8 @@ namespace UnityEngine
             Func<GameObject> builder;
             if (!_prefabBuilders.TryGetValue(path, out builder))
             {
-                return null;
+                Object asset;
+                return _assets.TryGetValue(path, out asset) ? asset : null;
             }
             prefab = Build(builder, true);
             _prefabs[path] = prefab;

@@ -68,7 +68,7 @@ namespace NinjaJump.UI.Game.Units.Edison.States
         }
 
         /// <summary>
-        /// Launches upward at the model's jump speed. Gravity stays off during Teleport, because
+        /// Launches upward at the model's jump speed times the bounce multiplier. Gravity stays off during Teleport, because
         /// that power-up drives the velocity directly.
         /// </summary>
         protected override void OnStart(object[] args)
@@ -82,7 +82,7 @@ namespace NinjaJump.UI.Game.Units.Edison.States
             }
 
             Vector3 jumpVelocity = Vector3.zero;
-            jumpVelocity.y = NinjaController.Model.GetJumpVelocity();
+            jumpVelocity.y = NinjaController.Model.GetJumpVelocity() * NinjaController.Model.JumpMultiplier;
             rigidbody.isKinematic = false;
             rigidbody.velocity = jumpVelocity;
 
