@@ -62,7 +62,7 @@ namespace NinjaJump.Tests
 
         private static Player Launched(PlatformTypes? kind = null)
         {
-            Player player = StartRun(kind);
+            Player player = StartRun(kind == null ? null : Segment((kind.Value, 1f)));
             player.RunUntil(() => Controller.StateMachine.State is GamePlayState);
             player.Run(1);
             return player;
@@ -161,7 +161,7 @@ namespace NinjaJump.Tests
         [Fact]
         public void NinjaLandsBouncesHigherOnTheSamePlatformAndTheViewFollows()
         {
-            Player player = StartRun(PlatformTypes.YellowLight);
+            Player player = StartRun(Segment((PlatformTypes.YellowLight, 1f)));
             BasePlatform stay = GameModel.Platforms.First(platform => platform.transform.position.y > 260f);
             foreach (BasePlatform platform in GameModel.Platforms.Where(platform => platform != stay))
             {

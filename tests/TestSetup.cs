@@ -54,19 +54,19 @@ namespace NinjaJump.Tests
         }
 
         /// <summary>
-        /// From the menu's Adventure (or Time Mode) button to the laid-out platforms, every one of
-        /// the given kind when one is given, and all in one column above the ninja. The countdown
+        /// From the menu's Adventure (or Time Mode) button to the laid-out platforms, typed by the
+        /// given balance when one is given, and all in one column above the ninja. The countdown
         /// has not ended yet.
         /// </summary>
-        internal static Player StartRun(PlatformTypes? kind = null, string button = "OnAdventure")
+        internal static Player StartRun(GameSegment balance = null, string button = "OnAdventure")
         {
             Player player = Start();
             player.Run(5);
             player.Press(button);
             player.Run(1);
-            if (kind != null)
+            if (balance != null)
             {
-                GameModel._gamePlatformsBalance = new List<GameSegment> { Segment((kind.Value, 1f)) };
+                GameModel._gamePlatformsBalance = new List<GameSegment> { balance };
             }
             player.Run(3);
             foreach (BasePlatform platform in GameModel.Platforms)
