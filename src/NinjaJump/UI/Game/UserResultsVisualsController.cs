@@ -76,6 +76,10 @@ namespace NinjaJump.UI.Game
                 return;
             }
             _notFriendsVisuals.Init(GameModel.UserResultsNotFriends[_notFriendN]);
+            if (GameModel.UserResultsFriends.Count > 0)
+            {
+                _friendsVisuals.Init(GameModel.UserResultsFriends[_friendN]);
+            }
             // The player's own marker is placed only once the high score is above 100.
             if (GameModel.GetHighScore() > 100)
             {
@@ -107,28 +111,30 @@ namespace NinjaJump.UI.Game
 
         /// <summary>
         /// Moves to the next friend, skipping the local player. Markers closer than 40 units to
-        /// another marker move on again, which recurses.
+        /// another marker move on again, which recurses until the list runs out.
         /// </summary>
         void NextFriend()
         {
             _friendN += 1;
-            // Reads the list before any bounds check, so passing the last friend indexes past the
-            // end.
-            if (GameModel.UserResultsFriends[_friendN].Profile.userName == UnityEngine.Social.localUser.userName)
+            if (_friendN < GameModel.UserResultsFriends.Count && GameModel.UserResultsFriends[_friendN].Profile.userName == UnityEngine.Social.localUser.userName)
             {
                 _friendN += 1;
             }
 
-            _guiText.text += "Next Friend  " + GameModel.UserResultsFriends[_friendN].Profile.userName +
-                             " ( " + _friendN + " )  score = " + GameModel.UserResultsFriends[_friendN].Score + " " + Environment.NewLine;
-            _guiText.text += " GameModel.UserResultsFriends.Count = " + GameModel.UserResultsFriends.Count + ", FriendN = " + _friendN + Environment.NewLine;
-
             if (_friendN < GameModel.UserResultsFriends.Count)
             {
+                _guiText.text += "Next Friend  " + GameModel.UserResultsFriends[_friendN].Profile.userName +
+                                 " ( " + _friendN + " )  score = " + GameModel.UserResultsFriends[_friendN].Score + " " + Environment.NewLine;
+                _guiText.text += " GameModel.UserResultsFriends.Count = " + GameModel.UserResultsFriends.Count + ", FriendN = " + _friendN + Environment.NewLine;
                 _friendsVisuals.Init(GameModel.UserResultsFriends[_friendN]);
                 if (Vector3.Distance(_friendsVisuals.transform.position, _notFriendsVisuals.transform.position) < 40f)
                 {
                     NextNonFriend();
+                }
+
+                if (Vector3.Distance(_friendsVisuals.transform.position, _youVisuals.transform.position) < 40f)
+                {
+                    NextFriend();
                 }
             }
             else
@@ -137,11 +143,6 @@ namespace NinjaJump.UI.Game
                 {
                     Destroy(_friendsVisuals);
                 }
-            }
-
-            if (Vector3.Distance(_friendsVisuals.transform.position, _youVisuals.transform.position) < 40f)
-            {
-                NextFriend();
             }
         }
 
@@ -152,18 +153,28 @@ namespace NinjaJump.UI.Game
         void NextNonFriend()
         {
             _notFriendN += 1;
-            if (GameModel.UserResultsNotFriends[_notFriendN].Profile.userName == UnityEngine.Social.localUser.userName)
+            if (_notFriendN < GameModel.UserResultsNotFriends.Count && GameModel.UserResultsNotFriends[_notFriendN].Profile.userName == UnityEngine.Social.localUser.userName)
             {
                 _notFriendN += 1;
             }
 
-            _guiText.text += "Next NotFriend " + GameModel.UserResultsNotFriends[_notFriendN].Profile.userName +
-                             " ( " + _notFriendN + " )  score = " + GameModel.UserResultsNotFriends[_notFriendN].Score + " " + Environment.NewLine;
-            _guiText.text += " GameModel.UserResultsNotFriends.Count = " + GameModel.UserResultsNotFriends.Count + ", _notFriendN = " +
-                _notFriendN + Environment.NewLine;
             if (_notFriendN < GameModel.UserResultsNotFriends.Count)
             {
+                _guiText.text += "Next NotFriend " + GameModel.UserResultsNotFriends[_notFriendN].Profile.userName +
+                                 " ( " + _notFriendN + " )  score = " + GameModel.UserResultsNotFriends[_notFriendN].Score + " " + Environment.NewLine;
+                _guiText.text += " GameModel.UserResultsNotFriends.Count = " + GameModel.UserResultsNotFriends.Count + ", _notFriendN = " +
+                    _notFriendN + Environment.NewLine;
                 _notFriendsVisuals.Init(GameModel.UserResultsNotFriends[_notFriendN]);
+
+                if (Vector3.Distance(_friendsVisuals.transform.position, _notFriendsVisuals.transform.position) < 40f)
+                {
+                    NextNonFriend();
+                }
+
+                if (Vector3.Distance(_notFriendsVisuals.transform.position, _youVisuals.transform.position) < 40f)
+                {
+                    NextNonFriend();
+                }
             }
             else
             {
@@ -171,16 +182,6 @@ namespace NinjaJump.UI.Game
                 {
                     Destroy(_notFriendsVisuals);
                 }
-            }
-
-            if (Vector3.Distance(_friendsVisuals.transform.position, _notFriendsVisuals.transform.position) < 40f)
-            {
-                NextNonFriend();
-            }
-
-            if (Vector3.Distance(_notFriendsVisuals.transform.position, _youVisuals.transform.position) < 40f)
-            {
-                NextNonFriend();
             }
         }
 
