@@ -8,8 +8,18 @@ namespace PlayerStandIn
     {
         public static int Main(string[] args)
         {
-            Player player = new Player(args.Length > 0 ? args[0] : "Menu");
-            Console.WriteLine("Ninja Jump, scene " + (args.Length > 0 ? args[0] : "Menu") + " loaded. Commands: " + Player.COMMANDS);
+            string sceneName = args.Length > 0 ? args[0] : "Menu";
+            Player player;
+            try
+            {
+                player = new Player(sceneName);
+            }
+            catch (ArgumentException e)
+            {
+                Console.Error.WriteLine(e.Message + "; the scenes are Menu, Game, Settings, StoreJetPack and StoreCoins.");
+                return 1;
+            }
+            Console.WriteLine("Ninja Jump, scene " + sceneName + " loaded. Commands: " + Player.COMMANDS);
             string line;
             while ((line = Console.ReadLine()) != null)
             {
