@@ -32,12 +32,6 @@ namespace UnityEngine
         {
             _offsets[propertyName] = offset;
         }
-
-        public Vector2 GetTextureOffset(string propertyName)
-        {
-            Vector2 offset;
-            return _offsets.TryGetValue(propertyName, out offset) ? offset : Vector2.zero;
-        }
     }
 
     public class Texture : Object
