@@ -43,7 +43,7 @@ public class GameCenter : MonoBehaviour {
     [SerializeField] private Texture2D _defaultTexture;
 
     //Debug
-    private string _yourUserID;
+    private static string _yourUserID;
     private int _maxAttempts = 10;
     private int _attempts;
 

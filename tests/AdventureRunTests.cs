@@ -31,6 +31,9 @@ namespace NinjaJump.Tests
             Player player = StartRun();
             Assert.Equal("Game", Engine.SceneName);
             Assert.Equal(GameMode.Adventure, GameModel.NinjaGameMode);
+            player.Key(KeyCode.Escape);
+            Assert.DoesNotContain(player.ScreenLines(), line => line.StartsWith("PausePopUp"));
+            player.Press("Close");
 
             var counted = new List<string>();
             player.RunUntil(() =>
@@ -358,12 +361,16 @@ namespace NinjaJump.Tests
             Assert.Equal("Game", Engine.SceneName);
             Assert.Equal(0f, GameModel.DistanceTravelled);
             player.RunUntil(() => Controller.StateMachine.State is GamePlayState);
+            player.Run(1);
+            Ninja.transform.position = new Vector3(0f, distance + 150.5f, 0f);
+            Ninja.rigidbody.velocity = Vector3.zero;
             player.RunUntil(() =>
             {
                 ClearTheWay();
                 return Engine.SceneObjects.Any(go => go.name == "FinishPopUp");
             });
             player.Run(130);
+            Assert.Equal(distance + 0.5f, GameModel.DistanceTravelled, 0.1f);
             Assert.DoesNotContain("_newBest: shown at (0, 30)", player.ScreenLines());
 
             player.Press("OnMainMenu");

@@ -112,6 +112,13 @@ namespace NinjaJump.Tests
             player.Run(2);
             player.Press("ViewGameCenterScores");
             Assert.Contains("1. " + Social.localUser.userName + " " + best, Log.ToString());
+
+            // The board was loaded at sign-in; the second game must still pick out the player's own score.
+            GameModel.UserResultYou = null;
+            player.Press("OnAdventure");
+            player.Run(5);
+            Assert.Equal(Social.localUser.id, GameModel.UserResultYou.Profile.id);
+            Assert.Equal(new[] { "Ivan", "Kaito" }, Names(GameModel.UserResultsNotFriends));
             Assert.DoesNotContain("Exception", Log.ToString());
         }
 

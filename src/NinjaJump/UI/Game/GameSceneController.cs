@@ -190,7 +190,7 @@ namespace NinjaJump.UI.Game {
 			}
 			
 			// Paused
-			if (Input.GetKeyDown (KeyCode.Escape) && Player.Model.Alive) {
+			if (Input.GetKeyDown (KeyCode.Escape) && Player.Model.Alive && StateMachine.State is GamePlayState) {
 				
 				OnPause ();
 				

@@ -21,7 +21,7 @@ namespace NinjaJump.UI.Game.Finish
 
         protected override void OnStart()
         {
-            _newBest.SetActive(GameModel.DistanceTravelled > GameModel.OldScore);
+            _newBest.SetActive((int)GameModel.DistanceTravelled > GameModel.OldScore);
 
             // GameOverText raises its event without a null check, so both are subscribed.
             _distanceText.textFinishedEvent += OnDistanceCounted;
