@@ -1,4 +1,6 @@
 // Stand-in for the FingerGestures plug-in: the swipe event, which the Player raises for a swipe.
+// As in the engine, a handler's exception is written to the log and the others still run.
+using System;
 using UnityEngine;
 
 public class FingerGestures : MonoBehaviour
@@ -18,9 +20,20 @@ public class FingerGestures : MonoBehaviour
 
     public static void RaiseFingerSwipe(int fingerIndex, Vector2 startPos, SwipeDirection direction, float velocity)
     {
-        if (OnFingerSwipe != null)
+        if (OnFingerSwipe == null)
         {
-            OnFingerSwipe(fingerIndex, startPos, direction, velocity);
+            return;
+        }
+        foreach (SwipeEventHandler handler in OnFingerSwipe.GetInvocationList())
+        {
+            try
+            {
+                handler(fingerIndex, startPos, direction, velocity);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
     }
 }

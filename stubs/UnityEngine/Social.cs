@@ -40,8 +40,13 @@ namespace UnityEngine
         {
             _users.Clear();
             _boards.Clear();
-            _achievements.Clear();
+            ResetAchievements();
             _localUser.authenticated = false;
+        }
+
+        internal static void ResetAchievements()
+        {
+            _achievements.Clear();
         }
 
         public static ILeaderboard CreateLeaderboard()
@@ -288,7 +293,8 @@ namespace UnityEngine.SocialPlatforms.GameCenter
 
         public static void ResetAllAchievements(Action<bool> callback)
         {
-            callback(false);
+            Social.ResetAchievements();
+            callback(true);
         }
     }
 }
