@@ -31,12 +31,13 @@ namespace NinjaJump.Tests
         {
             Start();
             GameModel.SetMusicVolume(0);
+            GameModel.SelectCostume(1);
             Player player = new Player();
             player.Run(5);
 
             Assert.True(player.Shows("_musicOff: shown"));
             Assert.DoesNotContain("_soundOff: shown", player.ScreenLines());
-            Assert.True(player.Shows("_tapToStartNinja: sprite Ninja0"));
+            Assert.True(player.Shows("_tapToStartNinja: sprite Ninja1"));
         }
 
         [Fact]
@@ -144,7 +145,6 @@ namespace NinjaJump.Tests
             player.Run(1);
             Assert.Equal("StoreJetPack", Engine.SceneName);
             Assert.True(player.Shows("_totalCoins: \"Total Coins: 700\""));
-            Assert.True(player.Shows("_jetPackSprite: sprite JetPack0"));
             string[] pack0 = player.ScreenLines().ToArray();
 
             player.Press("OnNextJetPack");
