@@ -102,14 +102,12 @@ namespace UnityEngine
 
         public bool isKinematic { get; set; }
 
-        public float mass { get; set; } = 1f;
-
         /// <summary>
         /// A force over one fixed step.
         /// </summary>
         public void AddForce(Vector3 force)
         {
-            velocity += force / mass * Time.fixedDeltaTime;
+            velocity += force * Time.fixedDeltaTime;
         }
     }
 

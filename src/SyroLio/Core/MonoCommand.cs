@@ -26,7 +26,7 @@ namespace SyroLio.Core
         internal static T Attach<T>(GameObject go, object[] args) where T : MonoCommand
         {
             T command = go.AddComponent<T>();
-            command._args = args ?? new object[0];
+            command._args = args;
             return command;
         }
 
