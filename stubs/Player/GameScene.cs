@@ -16,17 +16,17 @@ namespace PlayerStandIn
             Physics.gravity = new Vector3(0f, -100f, 0f);
 
             GameObject camera = Make.Object("Main Camera", null, 0f, CAMERA_START_Y);
-            Make.Add<Camera>(camera);
+            camera.AddComponent<Camera>();
 
             GameObject background = Make.Shown("Background", camera);
             Material backgroundMaterial = new Material();
             background.renderer.material = backgroundMaterial;
-            Make.Set(Make.Add<AnimatedUVs>(background), "_material", backgroundMaterial);
+            Make.Set(background.AddComponent<AnimatedUVs>(), "_material", backgroundMaterial);
 
             GameView view = GameView(camera);
 
             GameObject controllerObject = Make.Object("GameSceneController");
-            GameSceneController controller = Make.Add<GameSceneController>(controllerObject);
+            GameSceneController controller = controllerObject.AddComponent<GameSceneController>();
             Make.Sound(controllerObject, "Pause");
             Make.Set(controller, "_view", view);
             Make.Set(controller, "_gameView", view);
@@ -37,9 +37,9 @@ namespace PlayerStandIn
         private static GameView GameView(GameObject camera)
         {
             GameObject viewObject = Make.Object("View", camera);
-            GameView view = Make.Add<GameView>(viewObject);
-            Make.Set(view, "_battery", Make.Add<BatteryView>(Make.Object("_battery", viewObject)));
-            Make.Set(view, "_wrench", Make.Add<WrenchView>(Make.Object("_wrench", viewObject)));
+            GameView view = viewObject.AddComponent<GameView>();
+            Make.Set(view, "_battery", Make.Object("_battery", viewObject).AddComponent<BatteryView>());
+            Make.Set(view, "_wrench", Make.Object("_wrench", viewObject).AddComponent<WrenchView>());
             Make.Set(view, "MinHeight", Make.Object("MinHeight", viewObject, 0f, -150f).transform);
             Make.Set(view, "MaxHeight", Make.Object("MaxHeight", viewObject, 0f, 200f).transform);
             Make.Set(view, "Left", Make.Object("Left", viewObject, -60f, 0f).transform);
@@ -57,8 +57,8 @@ namespace PlayerStandIn
             Make.Set(view, "TimeText", Make.Text("TimeText", viewObject, 0f, 80f));
             GameObject notificationObject = Make.Shown("NotificationText", viewObject, 0f, 20f);
             notificationObject.transform.localScale = new Vector3(0.001f, 0.001f, 0.001f);
-            NotificationText notification = Make.Add<NotificationText>(notificationObject);
-            Make.Set(notification, "_textMesh", Make.Add<tk2dTextMesh>(notificationObject));
+            NotificationText notification = notificationObject.AddComponent<NotificationText>();
+            Make.Set(notification, "_textMesh", notificationObject.AddComponent<tk2dTextMesh>());
             Make.Set(view, "NotificationText", notification);
             Make.Set(view, "_debugText", Make.DebugText("_debugText", viewObject));
 
@@ -75,7 +75,7 @@ namespace PlayerStandIn
         private static UserResultsVisualsController UserResults(GameObject camera, GameObject viewObject)
         {
             GameObject go = Make.Object("UserResultsVisualsController");
-            UserResultsVisualsController controller = Make.Add<UserResultsVisualsController>(go);
+            UserResultsVisualsController controller = go.AddComponent<UserResultsVisualsController>();
             Make.Sound(go, "Click");
             Make.Set(controller, "_guiText", Make.DebugText("_guiText", go));
             Make.Set(controller, "_notFriendsVisuals", Marker("_notFriendsVisuals", camera));
@@ -90,7 +90,7 @@ namespace PlayerStandIn
         private static UserResultsVisuals Marker(string name, GameObject camera)
         {
             GameObject go = Make.Object(name, null, 0f, -1000f);
-            UserResultsVisuals marker = Make.Add<UserResultsVisuals>(go);
+            UserResultsVisuals marker = go.AddComponent<UserResultsVisuals>();
             GameObject graphics = Make.Object("_graphics", go);
             Make.Set(marker, "_graphics", graphics);
             Make.Set(marker, "_scoreText", Make.Text("_scoreText", graphics, 10f, 0f));

@@ -51,16 +51,16 @@ namespace PlayerStandIn
         private static GameObject Ninja()
         {
             GameObject ninja = Make.Object("Ninja", null, 0f, NINJA_START_Y);
-            Make.Add<Rigidbody>(ninja);
-            Make.Add<BoxCollider>(ninja).size = new Vector3(6f, 10f, 10f);
-            NinjaController controller = Make.Add<NinjaController>(ninja);
-            NinjaView view = Make.Add<NinjaView>(ninja);
+            ninja.AddComponent<Rigidbody>();
+            ninja.AddComponent<BoxCollider>().size = new Vector3(6f, 10f, 10f);
+            NinjaController controller = ninja.AddComponent<NinjaController>();
+            NinjaView view = ninja.AddComponent<NinjaView>();
             Make.Set(controller, "_view", view);
 
             GameObject fbx = Make.Object("_fbx", ninja);
             fbx.transform.localScale = new Vector3(30f, 30f, 100f);
             fbx.transform.eulerAngles = new Vector3(0f, 180f, 0f);
-            Animation animation = Make.Add<Animation>(fbx);
+            Animation animation = fbx.AddComponent<Animation>();
             foreach (string clip in new[] { "Idle", "FallFront", "FallSide", "JumpFront", "JumpSide" })
             {
                 animation.AddClip(Clip(clip, 0.5f), clip);
@@ -88,16 +88,16 @@ namespace PlayerStandIn
             ClothRenderer[] clothRenderers = new ClothRenderer[2];
             for (int i = 0; i < clothRenderers.Length; i++)
             {
-                clothRenderers[i] = Make.Add<ClothRenderer>(Make.Object("_clothRenderers" + i, cloths));
+                clothRenderers[i] = Make.Object("_clothRenderers" + i, cloths).AddComponent<ClothRenderer>();
                 clothRenderers[i].material = clothMaterial;
             }
             Make.Set(view, "_clothRenderers", clothRenderers);
 
-            Make.Set(view, "_smokeParticles", Make.Add<ParticleSystem>(Make.Object("_smokeParticles", ninja)));
+            Make.Set(view, "_smokeParticles", Make.Object("_smokeParticles", ninja).AddComponent<ParticleSystem>());
             Make.Set(view, "_effectPlaceholder", Make.Object("_effectPlaceholder", ninja).transform);
             Make.Set(view, "_shadow", Make.Shown("_shadow", ninja, 0f, -5f));
             GameObject flyParticles = Make.Object("_flyParticles", ninja);
-            Make.Add<ParticleSystem>(flyParticles);
+            flyParticles.AddComponent<ParticleSystem>();
             flyParticles.SetActive(false);
             Make.Set(view, "_flyParticles", flyParticles);
 
@@ -118,13 +118,13 @@ namespace PlayerStandIn
         private static GameObject BasePlatform()
         {
             GameObject go = Make.Object("BasePlatform");
-            BoxCollider trigger = Make.Add<BoxCollider>(go);
+            BoxCollider trigger = go.AddComponent<BoxCollider>();
             trigger.isTrigger = true;
             trigger.size = new Vector3(PLATFORM_WIDTH, 10f, 10f);
-            BasePlatform platform = Make.Add<BasePlatform>(go);
+            BasePlatform platform = go.AddComponent<BasePlatform>();
             GameObject zone = Make.Object("_platformZone", go);
             zone.tag = "PlatformZone";
-            BoxCollider zoneTrigger = Make.Add<BoxCollider>(zone);
+            BoxCollider zoneTrigger = zone.AddComponent<BoxCollider>();
             zoneTrigger.isTrigger = true;
             zoneTrigger.size = new Vector3(PLATFORM_WIDTH, 40f, 10f);
             Make.Set(platform, "_platformZone", zone);
@@ -140,41 +140,41 @@ namespace PlayerStandIn
             switch (type)
             {
                 case PlatformTypes.SimpleSmall:
-                    Small(Make.Add<NormalPlatform>(go), 16f);
+                    Small(go.AddComponent<NormalPlatform>(), 16f);
                     break;
                 case PlatformTypes.Small:
-                    Small(Make.Add<NormalPlatform>(go), 12f);
+                    Small(go.AddComponent<NormalPlatform>(), 12f);
                     break;
                 case PlatformTypes.Coin:
-                    Make.Set(Make.Add<CoinPlatform>(go), "_pickUp", Make.Object("_pickUp", go, 0f, 10f));
+                    Make.Set(go.AddComponent<CoinPlatform>(), "_pickUp", Make.Object("_pickUp", go, 0f, 10f));
                     break;
                 case PlatformTypes.TallJumpsPowerUp:
-                    Make.Set(Make.Add<HighJumpPlatform>(go), "_pickUp", Make.Shown("_pickUp", go, 0f, 8f));
+                    Make.Set(go.AddComponent<HighJumpPlatform>(), "_pickUp", Make.Shown("_pickUp", go, 0f, 8f));
                     break;
                 case PlatformTypes.ShadowPowerUp:
-                    Make.Set(Make.Add<ShadowPlatform>(go), "_pickUp", Make.Shown("_pickUp", go, 0f, 8f));
+                    Make.Set(go.AddComponent<ShadowPlatform>(), "_pickUp", Make.Shown("_pickUp", go, 0f, 8f));
                     break;
                 case PlatformTypes.Teleport:
-                    Make.Set(Make.Add<TeleportPlatform>(go), "_teleportObject", Make.Shown("_teleportObject", go, 0f, 8f));
+                    Make.Set(go.AddComponent<TeleportPlatform>(), "_teleportObject", Make.Shown("_teleportObject", go, 0f, 8f));
                     break;
                 case PlatformTypes.TimeBonus:
-                    Make.Set(Make.Add<TimePlatform>(go), "_timeObject", Make.Shown("_timeObject", go, 0f, 8f));
+                    Make.Set(go.AddComponent<TimePlatform>(), "_timeObject", Make.Shown("_timeObject", go, 0f, 8f));
                     break;
                 case PlatformTypes.Samurai:
                     GameObject samurai = Make.Shown("_samuraiAnimation", go, 0f, 8f);
-                    Animation attack = Make.Add<Animation>(samurai);
+                    Animation attack = samurai.AddComponent<Animation>();
                     attack.AddClip(Clip("Attack", 0.5f), "Attack");
                     attack.clip = attack["Attack"].clip;
-                    Make.Set(Make.Add<SamuraiPlatform>(go), "_samuraiAnimation", attack);
+                    Make.Set(go.AddComponent<SamuraiPlatform>(), "_samuraiAnimation", attack);
                     break;
                 case PlatformTypes.Crumbling:
-                    Make.Add<CrumblingPlatform>(go);
+                    go.AddComponent<CrumblingPlatform>();
                     break;
                 case PlatformTypes.MovingHorizontal:
-                    Make.Add<HorizontalMovingPlatform>(go);
+                    go.AddComponent<HorizontalMovingPlatform>();
                     break;
                 default:
-                    Make.Add<NormalPlatform>(go);
+                    go.AddComponent<NormalPlatform>();
                     break;
             }
             return go;
@@ -192,7 +192,7 @@ namespace PlayerStandIn
         private static GameObject Coins(int layout)
         {
             GameObject go = Make.Object("Coins" + layout);
-            Coins coins = Make.Add<Coins>(go);
+            Coins coins = go.AddComponent<Coins>();
             Transform[] transforms = new Transform[3 + layout];
             for (int i = 0; i < transforms.Length; i++)
             {
@@ -206,7 +206,7 @@ namespace PlayerStandIn
         private static GameObject Effect(string name)
         {
             GameObject go = Make.Object(name);
-            Make.Add<ParticleSystem>(go);
+            go.AddComponent<ParticleSystem>();
             return go;
         }
 
@@ -232,7 +232,7 @@ namespace PlayerStandIn
         private static GameOverText Counter(string name, GameObject parent, float y, string prefix, Transform coin)
         {
             TextMesh text = Make.Text(name, parent, 0f, y);
-            GameOverText counter = Make.Add<GameOverText>(text.gameObject);
+            GameOverText counter = text.gameObject.AddComponent<GameOverText>();
             Make.Set(counter, "_textMesh", text);
             Make.Set(counter, "_prefixText", prefix);
             Make.Set(counter, "_coin", coin);
@@ -242,7 +242,7 @@ namespace PlayerStandIn
         private static GameObject PopUp<T>(string name) where T : Component
         {
             GameObject go = Make.Shown(name);
-            Make.Add<T>(go);
+            go.AddComponent<T>();
             return go;
         }
 

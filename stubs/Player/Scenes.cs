@@ -39,15 +39,15 @@ namespace PlayerStandIn
 
         private static void Menu()
         {
-            Make.Add<Camera>(Make.Object("Main Camera"));
+            Make.Object("Main Camera").AddComponent<Camera>();
 
             GameObject background = Make.Shown("_background");
-            Make.Add<ScaleIfAspect>(background);
-            Make.Set(Make.Add<ScaleBackgroundIphone5>(Make.Object("ScaleBackgroundIphone5")), "_background", background.transform);
-            Make.Set(Make.Add<MoveElementIphone5>(Make.Object("MoveElementIphone5")), "_target", Make.Object("_target").transform);
+            background.AddComponent<ScaleIfAspect>();
+            Make.Set(Make.Object("ScaleBackgroundIphone5").AddComponent<ScaleBackgroundIphone5>(), "_background", background.transform);
+            Make.Set(Make.Object("MoveElementIphone5").AddComponent<MoveElementIphone5>(), "_target", Make.Object("_target").transform);
 
             GameObject viewObject = Make.Object("View");
-            MenuStartScreenView view = Make.Add<MenuStartScreenView>(viewObject);
+            MenuStartScreenView view = viewObject.AddComponent<MenuStartScreenView>();
             Make.Sound(viewObject, "Click");
             Make.Set(view, "_soundOff", Make.Shown("_soundOff", viewObject).renderer);
             Make.Set(view, "_musicOff", Make.Shown("_musicOff", viewObject).renderer);
@@ -64,40 +64,40 @@ namespace PlayerStandIn
             Make.Set(view, "_debugButtons", Make.Shown("_debugButtons", viewObject));
 
             GameObject gameCenterObject = Make.Object("_gameCenter");
-            GameCenter gameCenter = Make.Add<GameCenter>(gameCenterObject);
+            GameCenter gameCenter = gameCenterObject.AddComponent<GameCenter>();
             Make.Set(gameCenter, "_guiText", Make.DebugText("_guiText", gameCenterObject));
             Make.Set(gameCenter, "_gameCenterSize", Pulse("_gameCenterSize", gameCenterObject));
             Make.Set(gameCenter, "_achievementsSize", Pulse("_achievementsSize", gameCenterObject));
             Make.Set(gameCenter, "_defaultTexture", Make.Texture("_defaultTexture"));
 
             GameObject controllerObject = Make.Object("MenuStartScreenController");
-            MenuStartScreenController controller = Make.Add<MenuStartScreenController>(controllerObject);
+            MenuStartScreenController controller = controllerObject.AddComponent<MenuStartScreenController>();
             Make.Set(controller, "View", view);
             Make.Set(controller, "_audioController", Audio());
             Make.Set(controller, "_debugText", Make.DebugText("_debugText", controllerObject));
             Make.Set(controller, "_gameCenter", gameCenter);
-            Make.Set(controller, "_internet", Make.Add<CheckInternet>(Make.Object("_internet")));
+            Make.Set(controller, "_internet", Make.Object("_internet").AddComponent<CheckInternet>());
 
-            Make.Set(Make.Add<MusicUIHelper>(Make.Object("MusicUIHelper")), "_sceneController", controller);
-            Make.Set(Make.Add<SoundUIHelper>(Make.Object("SoundUIHelper")), "_sceneController", controller);
+            Make.Set(Make.Object("MusicUIHelper").AddComponent<MusicUIHelper>(), "_sceneController", controller);
+            Make.Set(Make.Object("SoundUIHelper").AddComponent<SoundUIHelper>(), "_sceneController", controller);
         }
 
         private static void Settings()
         {
-            Make.Add<Camera>(Make.Object("Main Camera"));
+            Make.Object("Main Camera").AddComponent<Camera>();
 
-            SettingsView view = Make.Add<SettingsView>(Make.Object("View"));
+            SettingsView view = Make.Object("View").AddComponent<SettingsView>();
             Make.Set(view, "LabelSoundOnOff", Make.Tk2dText("LabelSoundOnOff", view.gameObject));
 
-            Make.Set(Make.Add<SettingsSceneController>(Make.Object("SettingsSceneController")), "View", view);
+            Make.Set(Make.Object("SettingsSceneController").AddComponent<SettingsSceneController>(), "View", view);
         }
 
         private static void StoreJetPack()
         {
-            Make.Add<Camera>(Make.Object("Main Camera"));
+            Make.Object("Main Camera").AddComponent<Camera>();
 
             GameObject viewObject = Make.Object("_storeJetPackView");
-            StoreJetPackView view = Make.Add<StoreJetPackView>(viewObject);
+            StoreJetPackView view = viewObject.AddComponent<StoreJetPackView>();
             Make.Set(view, "_title", Make.Tk2dText("_title", viewObject));
             Make.Set(view, "_description", Make.Tk2dText("_description", viewObject));
             Make.Set(view, "_cost", Make.Tk2dText("_cost", viewObject));
@@ -108,17 +108,17 @@ namespace PlayerStandIn
             Make.Set(view, "_buttonActivated", Make.Shown("_buttonActivated", viewObject));
             Make.Set(view, "_buttonCoinsShop", Make.Shown("_buttonCoinsShop", viewObject));
 
-            Make.Set(Make.Add<StoreJetPackSceneController>(Make.Object("StoreJetPackSceneController")), "_storeJetPackView", view);
+            Make.Set(Make.Object("StoreJetPackSceneController").AddComponent<StoreJetPackSceneController>(), "_storeJetPackView", view);
         }
 
         private static void StoreCoins()
         {
-            Make.Add<Camera>(Make.Object("Main Camera"));
+            Make.Object("Main Camera").AddComponent<Camera>();
 
             GameObject viewObject = Make.Object("StoreCoinsView");
-            StoreCoinsView view = Make.Add<StoreCoinsView>(viewObject);
+            StoreCoinsView view = viewObject.AddComponent<StoreCoinsView>();
             tk2dTextMesh loadingText = Make.Tk2dText("_loadingInfoText", viewObject);
-            Make.Set(Make.Add<LoadingTextView>(loadingText.gameObject), "LoadingTextMesh", loadingText);
+            Make.Set(loadingText.gameObject.AddComponent<LoadingTextView>(), "LoadingTextMesh", loadingText);
             Make.Set(view, "_loadingInfoText", loadingText.gameObject);
             GameObject coinsBuyUI = Make.Shown("_coinsBuyUI", viewObject);
             Make.Set(view, "_coinsBuyUI", coinsBuyUI);
@@ -131,7 +131,7 @@ namespace PlayerStandIn
             // Nothing is for sale until the store has loaded, so the scene opens on the loading text.
             coinsBuyUI.SetActive(false);
 
-            Make.Add<StoreCoinsSceneController>(Make.Object("StoreCoinsSceneController"));
+            Make.Object("StoreCoinsSceneController").AddComponent<StoreCoinsSceneController>();
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace PlayerStandIn
         {
             GameObject go = Make.Shown(name, parent);
             Make.Sound(go, "Click");
-            SizeIncreaseDecrease pulse = Make.Add<SizeIncreaseDecrease>(go);
+            SizeIncreaseDecrease pulse = go.AddComponent<SizeIncreaseDecrease>();
             Make.Set(pulse, "_minScale", 1f);
             Make.Set(pulse, "_maxScale", 1.2f);
             Make.Set(pulse, "_speed", 0.2f);
@@ -151,7 +151,7 @@ namespace PlayerStandIn
         private static GameAudioController Audio()
         {
             GameObject go = Make.Object("GameAudioController");
-            GameAudioController audio = Make.Add<GameAudioController>(go);
+            GameAudioController audio = go.AddComponent<GameAudioController>();
             foreach (string field in new[] { "_gameOver", "_jumpLand", "_pointAdded", "_powerUp", "_gong", "_timePowerUp" })
             {
                 Make.Set(audio, field, Make.Sound(Make.Object(field, go), field));
