@@ -65,11 +65,6 @@ public class GameCenter : MonoBehaviour {
 
                 GameCenterPlatform.ShowDefaultAchievementCompletionBanner(true);
 
-                // Read right after Authenticate returns, before its callback has fired, so the id
-                // may still be empty at this point. The sort below compares against it to pick out
-                // the local user.
-                _yourUserID = Social.localUser.id;
-
                 _authenticateStarted = true;
 
             }
@@ -133,6 +128,10 @@ public class GameCenter : MonoBehaviour {
         if (success)
         {
             _guiText.text += "GameCenter Authenticated" + System.Environment.NewLine;
+
+            // Read once sign-in has finished, when the id is known. The sort below compares
+            // against it to pick out the local user.
+            _yourUserID = Social.localUser.id;
 
             LoadScores();
 

@@ -43,7 +43,8 @@ public class GameOverText : MonoBehaviour {
 				
 				_started = false;
 				
-				textFinishedEvent (this, null);
+				if (textFinishedEvent != null)
+					textFinishedEvent (this, null);
 			}
 			
 			_textMesh.text = _prefixText + ((int) _currentNumber).ToString ();

@@ -36,7 +36,7 @@ public class HorizontalMovingPlatform : InteractivePlatform
 
     public override void OnUpdate()
     {
-        transform.parent.position = Vector3.MoveTowards(transform.position, _waypoints[_targetWaypoint], Time.deltaTime * 12f);
+        transform.parent.position = Vector3.MoveTowards(transform.parent.position, _waypoints[_targetWaypoint], Time.deltaTime * 12f);
 
         // Turns around within 1 unit of the target, so MoveTowards never has to land exactly on
         // it.

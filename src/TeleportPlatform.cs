@@ -5,21 +5,21 @@ public class TeleportPlatform : InteractivePlatform
 {
     [SerializeField]
     private GameObject _teleportObject;
+    bool _activated = false;
 
    
 
     /// <summary>
-    /// Grants teleport; the check on the ninja's current power-up stops it being granted again
-    /// during teleport.
+    /// Grants teleport once per platform, tracked with _activated, and not while the ninja is
+    /// already teleporting.
     /// </summary>
     public override void OnNinjaCollision(NinjaController ninja)
     {
-        bool activated = false;
         Debug.Log(" TeleportPlatform OnNinjaCollision");
-        if ((ninja.CanPickUpPowerUps()) && (ninja.Model.PowerUp != PowerUpTypes.Teleport) && (!activated))
+        if ((ninja.CanPickUpPowerUps()) && (ninja.Model.PowerUp != PowerUpTypes.Teleport) && (!_activated))
         {
             ninja.OnTeleportCollision();
-            activated = true;
+            _activated = true;
             _teleportObject.SetActive(false);
             Vector3 pickUpPos = transform.position;
             pickUpPos.y += 20f;

@@ -23,19 +23,13 @@ namespace NinjaJump.UI.Game.Finish
         {
             _newBest.SetActive((int)GameModel.DistanceTravelled > GameModel.OldScore);
 
-            // GameOverText raises its event without a null check, so both are subscribed.
             _distanceText.textFinishedEvent += OnDistanceCounted;
-            _coinsText.textFinishedEvent += OnCoinsCounted;
             _distanceText.OnStartText((int)GameModel.DistanceTravelled);
         }
 
         private void OnDistanceCounted(object sender, EventArgs e)
         {
             _coinsText.OnStartText(GameModel.CollectedCoins);
-        }
-
-        private void OnCoinsCounted(object sender, EventArgs e)
-        {
         }
 
         private void OnMainMenu()

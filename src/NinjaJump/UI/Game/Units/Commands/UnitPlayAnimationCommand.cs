@@ -20,6 +20,7 @@ namespace NinjaJump.UI.Game.Units.Commands
         {
             base.OnStart(args);
             string clip = (string)args[1];
+            Controller.View.FBX.animation.Play(clip);
             if (_animationToSound.ContainsKey(clip))
             {
                 MonoSingleton<SoundManager>.Instance.PlayEffect(_animationToSound[clip]);

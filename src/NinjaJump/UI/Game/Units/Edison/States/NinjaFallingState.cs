@@ -22,6 +22,7 @@ namespace NinjaJump.UI.Game.Units.Edison.States
         protected override void OnStart(object[] args)
         {
             base.OnStart(args);
+            NinjaController.DoubleJumpRequest = false;
 
             MonoSingleton<SoundManager>.Instance.PlayEffect(SoundEffect.UnitDie);
         }

@@ -23,6 +23,7 @@ namespace NinjaJump.UI.Game.Units.Edison.States
         protected override void OnStart(object[] args)
         {
             base.OnStart(args);
+            NinjaController.DoubleJumpRequest = false;
             NinjaController.ninjaView.PlayAnimationPlatform(NinjaController.Model.SmallLandingSpace);
             NinjaController.ninjaView.SetPlatformShadowEffectEnabled(true);
 
