@@ -175,7 +175,8 @@ namespace NinjaJump.UI
 
 
         /// <summary>
-        /// Choosing a device track stops game music, and cancelling brings it back.
+        /// Choosing a device track stops game music, and cancelling brings it back while music is
+        /// on.
         /// </summary>
         void OnMediaPlayerFinishedChoose(int obj)
         {   
@@ -290,7 +291,7 @@ namespace NinjaJump.UI
         {
             _isIpodMusicPlaying = false;
             // A stopped source restarts from the beginning of the clip.
-            if(!_musicAudioSource.isPlaying)
+            if(!_musicAudioSource.isPlaying && this.IsBackgroundMusicEnabled)
             {
                 _musicAudioSource.Play();   
             }

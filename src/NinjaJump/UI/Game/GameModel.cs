@@ -244,7 +244,7 @@ namespace NinjaJump.UI.Game
 				_samuraiChanceSegments.Add(new ChanceSegment(1000, 1250, 1f, 2));
 				_coinsChanceSegments.Add(new ChanceSegment(1250, 1500, 0.25f));
 				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(1350, 1450, 1f, 1));
-				_yellowLightChanceSegments.Add(new ChanceSegment(12500, 1500, 0.3f));
+				_yellowLightChanceSegments.Add(new ChanceSegment(1250, 1500, 0.3f));
 				CloseGameSegment();
 				
 				NewGameSegment();
@@ -288,7 +288,7 @@ namespace NinjaJump.UI.Game
 				_coinsChanceSegments.Add(new ChanceSegment(3550, 3900, 0.35f));
 				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(3500, 4000, 0.05f));
 				_shadowPowerUpChanceSegments.Add(new ChanceSegment(3500, 4000, 0.1f));
-				_teleportChanceSegments.Add(new ChanceSegment(3000, 3200, 0.1f));
+				_teleportChanceSegments.Add(new ChanceSegment(3500, 4000, 0.1f));
 				_samuraiChanceSegments.Add(new ChanceSegment(3500, 4000, 0.4f));
 				CloseGameSegment();
 
@@ -338,11 +338,11 @@ namespace NinjaJump.UI.Game
 				_crumblingChanceSegments.Add(new ChanceSegment(6000, 6500, 0.6f));
 				_smallChanceSegments.Add(new ChanceSegment(6000, 6500, 0.5f));
 				_yellowLightChanceSegments.Add(new ChanceSegment(6000, 6500, 0.1f));
-				_coinsChanceSegments.Add(new ChanceSegment(6000, 5500, 0.5f));
-				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(6000, 5500, 0.15f));
-				_shadowPowerUpChanceSegments.Add(new ChanceSegment(6000, 5500, 0.15f));
-				_teleportChanceSegments.Add(new ChanceSegment(6000, 5500, 0.15f));
-				_samuraiChanceSegments.Add(new ChanceSegment(6000, 5500, 0.2f));
+				_coinsChanceSegments.Add(new ChanceSegment(6000, 6500, 0.5f));
+				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(6000, 6500, 0.15f));
+				_shadowPowerUpChanceSegments.Add(new ChanceSegment(6000, 6500, 0.15f));
+				_teleportChanceSegments.Add(new ChanceSegment(6000, 6500, 0.15f));
+				_samuraiChanceSegments.Add(new ChanceSegment(6000, 6500, 0.2f));
 				CloseGameSegment();
 
 				NewGameSegment();
@@ -360,7 +360,7 @@ namespace NinjaJump.UI.Game
 				NewGameSegment();
 				_smallChanceSegments.Add(new ChanceSegment(7000, 7500, 0.6f));
 				_simpleSmallChanceSegments.Add(new ChanceSegment(7000, 7500, 0.5f));
-				_crumblingChanceSegments.Add(new ChanceSegment(6500, 7000, 0.25f));
+				_crumblingChanceSegments.Add(new ChanceSegment(7000, 7500, 0.25f));
 				_coinsChanceSegments.Add(new ChanceSegment(7000, 7500, 0.4f));
 				_yellowLightChanceSegments.Add(new ChanceSegment(7000, 7500, 0.15f));
 				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(7000, 7500, 0.1f));
@@ -380,7 +380,7 @@ namespace NinjaJump.UI.Game
 				NewGameSegment();
 				_crumblingChanceSegments.Add(new ChanceSegment(8100, 8400, 0.8f));
 				_simpleSmallChanceSegments.Add(new ChanceSegment(8000, 8500, 0.4f));
-				_coinsChanceSegments.Add(new ChanceSegment(7000, 7500, 0.4f));
+				_coinsChanceSegments.Add(new ChanceSegment(8000, 8500, 0.4f));
 				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(8000, 8500, 0.15f));
 				_shadowPowerUpChanceSegments.Add(new ChanceSegment(8000, 8500, 0.15f));
 				_teleportChanceSegments.Add(new ChanceSegment(8000, 8500, 0.1f));
@@ -413,7 +413,7 @@ namespace NinjaJump.UI.Game
 				_smallChanceSegments.Add(new ChanceSegment(9500, 10000, 0.9f));
 				_simpleSmallChanceSegments.Add(new ChanceSegment(9500, 10000, 0.1f));
 				_yellowLightChanceSegments.Add(new ChanceSegment(9500, 10000, 0.1f));
-				_coinsChanceSegments.Add(new ChanceSegment(9500, 1000, 0.7f));
+				_coinsChanceSegments.Add(new ChanceSegment(9500, 10000, 0.7f));
 				_tallJumpsPowerUpChanceSegments.Add(new ChanceSegment(9500, 10000, 0.15f));
 				_shadowPowerUpChanceSegments.Add(new ChanceSegment(9500, 10000, 0.2f));
 				_teleportChanceSegments.Add(new ChanceSegment(9500, 10000, 0.2f));
@@ -498,8 +498,8 @@ namespace NinjaJump.UI.Game
 				
 				NewGameSegment();
 				_crumblingChanceSegments.Add(new ChanceSegment(3500, 4000, 0.4f));
-				_smallChanceSegments.Add(new ChanceSegment(3000, 3500, 0.6f));
-				_simpleSmallChanceSegments.Add(new ChanceSegment(3150, 3450, 0.1f));
+				_smallChanceSegments.Add(new ChanceSegment(3500, 4000, 0.6f));
+				_simpleSmallChanceSegments.Add(new ChanceSegment(3650, 3950, 0.1f));
 				_horizontalMovingChanceSegments.Add(new ChanceSegment(3500, 4000, 0.8f));
 				_shadowPowerUpChanceSegments.Add(new ChanceSegment(3500, 4000, 0.1f));
 				_samuraiChanceSegments.Add(new ChanceSegment(3500, 4000, 0.4f));
@@ -560,7 +560,7 @@ namespace NinjaJump.UI.Game
 				
 				NewGameSegment();
 				_smallChanceSegments.Add(new ChanceSegment(7000, 7500, 0.6f));
-				_crumblingChanceSegments.Add(new ChanceSegment(6500, 7000, 0.5f));
+				_crumblingChanceSegments.Add(new ChanceSegment(7000, 7500, 0.5f));
 				_yellowLightChanceSegments.Add(new ChanceSegment(7400, 7500, 0.4f));
 				_shadowPowerUpChanceSegments.Add(new ChanceSegment(7000, 7500, 1f, 2));
 				_samuraiChanceSegments.Add(new ChanceSegment(7100, 7400, 0.3f));
@@ -603,7 +603,7 @@ namespace NinjaJump.UI.Game
 				_crumblingChanceSegments.Add(new ChanceSegment(9500, 10000, 0.9f));
 				_horizontalMovingChanceSegments.Add(new ChanceSegment(9500, 10000, 0.5f));
 				_yellowLightChanceSegments.Add(new ChanceSegment(9500, 10000, 0.1f));
-				_coinsChanceSegments.Add(new ChanceSegment(9600, 1000, 1f, 150));
+				_coinsChanceSegments.Add(new ChanceSegment(9600, 10000, 1f, 150));
 				_samuraiChanceSegments.Add(new ChanceSegment(9500, 10000, 0.8f));
 				_timeBonusChanceSegments.Add(new ChanceSegment(9500, 9600, 1f, 5));
 				CloseGameSegment();

@@ -128,9 +128,7 @@ namespace NinjaJump.UI.Game {
 		
 		private void UpdateAccelerometerControls () {
 
-			accel = Input.acceleration;
-			// Because accel is overwritten with the raw reading just before, this lerp always
-			// yields that same reading.
+			// Eases the kept reading toward the new one, so jitter in the tilt is smoothed out.
 			accel = Vector3.Lerp(accel, Input.acceleration, filter*Time.deltaTime);
 
 			Vector3 tempAccel = accel;

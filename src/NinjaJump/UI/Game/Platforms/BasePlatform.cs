@@ -117,6 +117,7 @@ namespace NinjaJump.UI.Game.Platforms
             }
             else
             {
+                _platformType = PlatformTypes.Simple;
                 collider.enabled = false;
             }
         }
