@@ -111,8 +111,6 @@ namespace NinjaJump.UI.Game
 		{
 			PlatformTypes type = PlatformTypes.Simple;
 			
-			type = PlatformTypes.Simple;
-			
 			// Each roll passes with probability equal to the segment's chance: Random.value is in
 			// [0,1], so a chance of 0.3 passes when the value exceeds 0.7, about 30% of the time.
 			// A chance of 0 can only pass on an exact 1.0 draw.
@@ -187,7 +185,6 @@ namespace NinjaJump.UI.Game
             MinPlatformY = 0;
             DistanceTravelled = 0;
             DistanceTravelledOld = 0;
-            MinPlatformY = 0;
             TargetBackground = 1;
             // StartTimer is reset to 3.5 here, not to the 3.3 it starts with, so every run after
             // Init counts down from 3.5.

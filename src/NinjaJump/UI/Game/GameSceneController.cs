@@ -131,20 +131,19 @@ namespace NinjaJump.UI.Game {
 			// Eases the kept reading toward the new one, so jitter in the tilt is smoothed out.
 			accel = Vector3.Lerp(accel, Input.acceleration, filter*Time.deltaTime);
 
-			Vector3 tempAccel = accel;
 			// Tilt within ±0.10 on x counts as no steering.
-			if(tempAccel.x > 0.10f)
+			if(accel.x > 0.10f)
 			{
 				Player.Model.SetPlayerHorizontalDirection (PlayerHorizontalDirection.Right);
 				Player.ninjaView.SetRight();
-			} else if(tempAccel.x < -0.10f) {
+			} else if(accel.x < -0.10f) {
 				Player.Model.SetPlayerHorizontalDirection (PlayerHorizontalDirection.Left);
 				Player.ninjaView.SetLeft();
 			} else {
 				Player.Model.SetPlayerHorizontalDirection (PlayerHorizontalDirection.None);
 			}
 			
-			Debug.Log (tempAccel);
+			Debug.Log (accel);
 
 		}
 

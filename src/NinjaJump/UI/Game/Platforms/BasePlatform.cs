@@ -109,7 +109,6 @@ namespace NinjaJump.UI.Game.Platforms
                 _platform.transform.localPosition = Vector3.zero;
                 _interactivePlatform = _platform.GetComponent<InteractivePlatform>();
                 _platformType = type;
-                BoxCollider zoneHeight = _platformZone.GetComponent<BoxCollider>();
 
                 // Re-enabled because a crumbling child or an earlier skipped spawn may have
                 // switched the trigger off.

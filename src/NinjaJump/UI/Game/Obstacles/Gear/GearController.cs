@@ -12,7 +12,6 @@ namespace NinjaJump.UI.Game.Obstacles.Gear {
 		protected override void DoCollision (NinjaController edison) {
 			edison.Model.Health += 0.25f;
 			
-			Vector3 pos = transform.position;
 			Respawn ();
 			
 			SoundManager.Instance.PlayEffect (SoundEffect.HitGear);

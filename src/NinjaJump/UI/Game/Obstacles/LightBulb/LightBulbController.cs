@@ -12,7 +12,6 @@ namespace NinjaJump.UI.Game.Obstacles.LightBulb {
 			
 			edison.Model.Fuel += 0.25f;
 
-			Vector3 pos = transform.position;
 			Respawn ();
 			
 			SoundManager.Instance.PlayEffect (SoundEffect.HitLightBulb);
