@@ -13,10 +13,10 @@ public class ScaleIfAspect : MonoBehaviour
 	
 	private void Start ()
 	{
-		float _width = Screen.width;
-		float _height = Screen.height;
+		float width = Screen.width;
+		float height = Screen.height;
 		
-		if(_width/_height < _aspect)
+		if(width/height < _aspect)
 		{
 			transform.localScale = new Vector3(_scale, _scale, _scale);
 		}

@@ -240,7 +240,7 @@ namespace NinjaJump.UI.Game {
 			StateMachine.ApplyState<GameEdisonFallingState> (this);
 		}
 
-		public void PlayNijaSound () {
+		public void PlayNinjaSound () {
 			AudioController.PlayGameOverSound ();
 		}
 		

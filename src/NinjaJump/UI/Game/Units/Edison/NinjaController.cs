@@ -150,7 +150,7 @@ namespace NinjaJump.UI.Game.Units.Edison
                 {
                     NinjaJump.UI.Game.GameModel.SamuraiDeaths++;
                     GameCenter.ReportAchievementKilledBySamurai(GameModel.SamuraiDeaths);
-                    GameController.PlayNijaSound();
+                    GameController.PlayNinjaSound();
                     ClearAllPowerUpsVisuals();
                     Die();
                 }
