@@ -692,7 +692,7 @@ public class GameCenter : MonoBehaviour {
                 // Scores are picked with gaps: each next friend must beat the last one picked by
                 // more than 500. For example, from 200, 600 and 900, the friends picked are 200
                 // and 900.
-                if ((userResults[i].Score > 0) && (userResults[i].Score > (yourScore + 500)) && userResults[i].IsFriend)
+                if ((userResults[i].Score > 0) && (userResults[i].Score > (yourScore + NinjaJump.UI.Game.GameModel.UserResultsIncrement)) && userResults[i].IsFriend)
                 {
                     friendsResult.Add(userResults[i]);
                     yourScore = userResults[i].Score;
@@ -730,7 +730,7 @@ public class GameCenter : MonoBehaviour {
             {
                 // Non-friends need a score over 100 and follow the same 500-point gap rule as
                 // friends.
-                if ((userResults[i].Score > 100) && (userResults[i].Score > (yourScore + 500)) && !userResults[i].IsFriend)
+                if ((userResults[i].Score > 100) && (userResults[i].Score > (yourScore + NinjaJump.UI.Game.GameModel.UserResultsIncrement)) && !userResults[i].IsFriend)
                 {
                     notFriendsResult.Add(userResults[i]);
                     yourScore = userResults[i].Score;
